@@ -1,0 +1,17 @@
+using System;
+using Xamarin.Forms;
+
+namespace IxroLio.mobile
+{
+    public partial class App : Application
+    {
+        // Folder that MyPersistence saves its XML files in.
+        public static string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+
+        public App()
+        {
+            InitializeComponent();
+            MainPage = new AppShell();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace IxroLio.mobile
+{
+    public partial class AppShell : Shell
+    {
+        public AppShell()
+        {
+            InitializeComponent();
+        }
+    }
+}
