@@ -41,8 +41,9 @@ namespace IxroLio.Phone
 
         static void Print(Element element, StringBuilder text)
         {
-            if (element is Label label && !string.IsNullOrEmpty(label.Text ?? label.FormattedText?.ToString()))
-                text.Append(label.Text ?? label.FormattedText.ToString()).Append('\n');
+            var shown = element is Label label ? label.Text ?? label.FormattedText?.ToString() : null;
+            if (!string.IsNullOrEmpty(shown))
+                text.Append(shown).Append('\n');
             if (element is Button button)
                 text.Append("[" + button.Text + "]\n");
             foreach (var child in ((IElementController)element).LogicalChildren)
