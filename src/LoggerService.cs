@@ -18,7 +18,7 @@ namespace IxroLio.mobile
         public LoggerService()
         {
             if (!IsExternalStorageAvailable())
-                sFolder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "logger.txt");
+                sFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         }
 
         public void Log(string text)
