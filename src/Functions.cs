@@ -26,14 +26,14 @@ namespace IxroLio.mobile
             var mins = reversedBase[code[1].ToString()] + reversedBase[code[3].ToString()];
             var secs = reversedBase[code[4].ToString()] + reversedBase[code[0].ToString()];
 
-            var rDate = (int)((System.Math.Sin((hours + (mins / 60d) + (secs / 3600d)) / 24d * System.Math.PI) * secret) + secret);
+            var timeValue = (int)((System.Math.Sin((hours + (mins / 60d) + (secs / 3600d)) / 24d * System.Math.PI) * secret) + secret);
 
-            var sRDate = rDate.ToString();
-            var sRDate2 = sRDate.Substring(sRDate.Length - 3, 3);
+            var sTimeValue = timeValue.ToString();
+            var sLastDigits = sTimeValue.Substring(sTimeValue.Length - 3, 3);
 
             var sID = id.ToString("X");
 
-            return new Models.TimeToken() { Code = code, Token = sID + sRDate2, Time = hours.ToString().PadLeft(2, '0') + mins.ToString().PadLeft(2, '0') + secs.ToString().PadLeft(2, '0') };
+            return new Models.TimeToken() { Code = code, Token = sID + sLastDigits, Time = hours.ToString().PadLeft(2, '0') + mins.ToString().PadLeft(2, '0') + secs.ToString().PadLeft(2, '0') };
         }
     }
 }
