@@ -30,25 +30,23 @@ namespace IxroLio.mobile
             if (!Directory.Exists(dir))
                 Directory.CreateDirectory(dir);
 
-            string filename = fileName;
             ///make sure Newlines are the same on both platforms.
             text = text.Replace("\n\r", "\n");
             text = text.Replace("\n", "\r\n");
             text += "\r\n";
-            string fullPathToTmp = Path.Combine(dir, filename);
+            string fullPath = Path.Combine(dir, fileName);
 
             ///append the new text.
-            if (File.Exists(fullPathToTmp))
-                File.AppendAllText(fullPathToTmp, text, Encoding.ASCII);
+            if (File.Exists(fullPath))
+                File.AppendAllText(fullPath, text, Encoding.ASCII);
             else
-                File.WriteAllText(fullPathToTmp, text, Encoding.ASCII);
+                File.WriteAllText(fullPath, text, Encoding.ASCII);
             System.Diagnostics.Debug.WriteLine(text);
         }
 
         public bool IsExternalStorageAvailable()
         {
-            bool isSdCardPresent = Directory.Exists("storage/emulated/0");
-            return isSdCardPresent;
+            return Directory.Exists("storage/emulated/0");
         }
 
     }
