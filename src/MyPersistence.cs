@@ -21,11 +21,11 @@ namespace IxroLio.mobile
     {
         public async Task WriteFile<T>(T genericObj, String fileName)
         {
-            var dbFilePath = System.IO.Path.Combine(App.path,fileName);
+            var filePath = System.IO.Path.Combine(App.path,fileName);
 
             // CreateText overwrites any existing file, so each write replaces the whole saved
             // object.
-            using (var writer = File.CreateText(dbFilePath))
+            using (var writer = File.CreateText(filePath))
             {
                 var serializer = new XmlSerializer(typeof(T));
                 serializer.Serialize(writer, genericObj);
@@ -34,9 +34,9 @@ namespace IxroLio.mobile
         }
         public async Task<T> ReadFile<T>(String fileName)
         {
-            var dbFilePath = System.IO.Path.Combine(App.path, fileName);
+            var filePath = System.IO.Path.Combine(App.path, fileName);
 
-            using (var reader = File.OpenText(dbFilePath))
+            using (var reader = File.OpenText(filePath))
             {
                 var fileContents = reader.ReadToEnd();
                 // An empty file yields a fresh T from its parameterless constructor instead of a
@@ -46,9 +46,8 @@ namespace IxroLio.mobile
                     StringReader rdr = new StringReader(fileContents); 
                                  
                     var serializer = new XmlSerializer(typeof(T));
-                    T genericObj = (T)serializer
+                    return (T)serializer
                         .Deserialize(rdr);
-                    return genericObj;
                 }
             }
 
